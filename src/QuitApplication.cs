@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class QuitApplication : MonoBehaviour {
+
+
+    public void Quit()
+    {
+       
+    } 
+}

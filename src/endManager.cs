@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class EndManager : MonoBehaviour
+{
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
