@@ -5,6 +5,6 @@ public class QuitApplication : MonoBehaviour {
 
     public void Quit()
     {
-       
+        Application.Quit();
     } 
 }
