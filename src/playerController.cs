@@ -144,16 +144,20 @@ public class PlayerController : MonoBehaviour
 					universalScript.AddPoint ();
 				}
 			}
-			// IceApple reuses the GoldApple component; it gives no point and tells Lava_Ice
-			// instead.
-			if (other.tag == "IceApple") {
+			// IceApple and LavaApple reuse the GoldApple component; they give no point and tell
+			// Lava_Ice instead.
+			if (other.tag == "IceApple" || other.tag == "LavaApple") {
 				GoldApple script = (GoldApple)other.gameObject.GetComponent (typeof(GoldApple));
 				if (!script.TellState ()) {
 					PlaySound (aFruit);
 					script.CatchApple ();
 					lavaIce = GameObject.Find("Lava_Ice");
 					lavaIceScript = (lava_ice)lavaIce.GetComponent(typeof(lava_ice));
-					lavaIceScript.IceFruit ();
+					if (other.tag == "IceApple") {
+						lavaIceScript.IceFruit ();
+					} else {
+						lavaIceScript.LavaFruit ();
+					}
 
 				}
 			}
