@@ -72,7 +72,6 @@ public class JobTests
 
 		Play("click Level2", "frames 1");
 		Assert.Equal("real_level_2", Application.loadedLevelName);
-		Assert.Equal(0, Get<universal>("UniversalHolder").TellPoints());
 
 		Start();
 		Play("button Play", "frames 2", "key escape", "frames 1");
@@ -130,6 +129,8 @@ public class JobTests
 		Assert.Equal("goldAvailable", Get<SpriteRenderer>("Level1").sprite.name);
 		Assert.Equal(left.x, Position("Main Camera").x, 3);
 		Assert.Equal(left.y, Position("Main Camera").y, 3);
+		Play("click Level1", "click Level1", "frames 1");
+		Assert.Equal(0, Get<universal>("UniversalHolder").TellPoints());
 	}
 
 	[Fact]
