@@ -17,7 +17,6 @@ namespace UnityEngine
 
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-		public override string ToString() { return string.Format("({0:0.##}, {1:0.##})", x, y); }
 	}
 
 	public struct Vector3
@@ -47,10 +46,6 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float x;
-		public float y;
-		public float z;
-		public float w;
 	}
 
 	public struct Color
