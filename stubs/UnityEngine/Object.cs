@@ -44,7 +44,6 @@ namespace UnityEngine
 			{
 				Component clone = c.Clone();
 				clone.gameObject = copy;
-				if (clone is MonoBehaviour b) b.started = false;
 				copy.components.Add(clone);
 			}
 			return (T)(Object)copy;
