@@ -76,7 +76,7 @@ public static class Example
 			break;
 		case "drag":
 			Input.touchCount = 1;
-			Input.touch = new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(numbers[0], numbers[1]) };
+			Input.touch = new Touch { phase = numbers[0] == 0 && numbers[1] == 0 ? TouchPhase.Stationary : TouchPhase.Moved, deltaPosition = new Vector2(numbers[0], numbers[1]) };
 			break;
 		case "release":
 			Input.touchCount = 0;

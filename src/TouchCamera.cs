@@ -116,7 +116,7 @@ public class TouchCamera : MonoBehaviour {
                 lastVector = new Vector2(-touchDeltaPosition.x, -touchDeltaPosition.y);
                 addedForce = false;
             }
-            else
+            else if (Input.GetTouch(0).phase != TouchPhase.Stationary)
             {
                 //Add continueMomentum
                 if (!addedForce)
@@ -161,12 +161,12 @@ public class TouchCamera : MonoBehaviour {
         }
         if (temp.y > maxy)
         {
-            transform.position = new Vector3(temp.x, maxy, -10f);
+            transform.position = new Vector3(transform.position.x, maxy, -10f);
             rb2d.velocity = new Vector2(rb2d.velocity.x,0);
         }
         if (temp.y < miny)
         {
-            transform.position = new Vector3(temp.x, miny, -10f);
+            transform.position = new Vector3(transform.position.x, miny, -10f);
             rb2d.velocity = new Vector2(rb2d.velocity.x, 0);
         }
     }

@@ -67,6 +67,8 @@ public class JobTests
 		Play("drag 10 0", "frames 5");
 		float dragged = Position("Main Camera").x;
 		Assert.True(dragged < 6);
+		Play("drag 0 0", "frames 5");
+		Assert.Equal(dragged, Position("Main Camera").x);
 		Play("release", "frames 5");
 		Assert.True(Position("Main Camera").x < dragged);
 

@@ -55,7 +55,13 @@ public class RuleTests
 	public void MapCameraStaysInsideItsBounds()
 	{
 		Start();
-		Play("button Play", "frames 2", "drag -100 -100", "frames 20", "release", "frames 20");
+		Play("button Play", "frames 2", "drag -60 -45", "frames 3", "release");
+		for (int i = 0; i < 40; i++)
+		{
+			Play("frames 1");
+			Assert.True(Position("Main Camera").x <= 12 && Position("Main Camera").y <= 9);
+		}
+		Play("drag -100 -100", "frames 20", "release", "frames 20");
 		Assert.Equal(12, Position("Main Camera").x);
 		Assert.Equal(9, Position("Main Camera").y);
 		Play("drag 100 100", "frames 40");
