@@ -26,8 +26,7 @@ public class IslandWarning : MonoBehaviour
 			float delta = Time.time - starttime;
 
 			if (delta < first) {
-				float alfaval = delta;
-				SetChildAplha (alfaval / first);
+				SetChildAplha (delta / first);
 			} else if (delta < first + second) {
 				SetChildAplha (1.0f);
 			} else if (delta < first + second + third) {

@@ -57,9 +57,8 @@ public class universal : MonoBehaviour {
         // Saves only when beating the stored best, so a worse run never lowers a level's stars.
         if (currentLevelStars > LevelStars(lastLoadedLevel))
         {
-            string copy = string.Copy(new_score);
             // Adding 48 turns the count into its digit character, e.g. 2 becomes '2'.
-            new_score = ReplaceAtIndex(lastLoadedLevel, (char)(currentLevelStars + 48), copy);
+            new_score = ReplaceAtIndex(lastLoadedLevel, (char)(currentLevelStars + 48), new_score);
             PlayerPrefs.SetString("Stars", new_score);
             PlayerPrefs.Save();
         }
@@ -79,15 +78,13 @@ public class universal : MonoBehaviour {
 
     public int LevelStars(int level)
     {
-        int number = PlayerPrefs.GetString("Stars")[level] - 48;
-        return number;
+        return PlayerPrefs.GetString("Stars")[level] - 48;
     }
     static string ReplaceAtIndex(int i, char value, string word)
     {
         char[] chars = word.ToCharArray();
         chars[i] = value;
-        string newWord = new string(chars);
-        return newWord;
+        return new string(chars);
     }
 
     public void DeathScreen()
